@@ -52,7 +52,7 @@ public class PlayerScript : MonoBehaviour
     {
         int level = -1;
         Scene scene = SceneManager.GetActiveScene();
-        // Slots do not follow scene names: Level1 is 0, level3 is 1, Level2 is 2; case matters.
+        // Slots do not follow scene names: Level1 is 0, Level3 is 1, Level2 is 2.
         switch(scene.name){
             case "Level1":
                 level = 0;
@@ -60,7 +60,7 @@ public class PlayerScript : MonoBehaviour
             case "Level2":
                 level = 2;
                 break;
-            case "level3":
+            case "Level3":
                 level = 1;
                 break;
             // Any other scene keeps level at -1, which would be out of range for the grid below.
