@@ -47,7 +47,7 @@ public class VideoCamera : MonoBehaviour
         //Detection des bornes de rotation
         if ((transform.eulerAngles.z - initRot + 360) % 360 > bounds)
             if ((transform.eulerAngles.z - initRot + 360) % 360 < (360 - bounds))
-                rotateDir *= -1;
+                rotateDir = (transform.eulerAngles.z - initRot + 360) % 360 < 180 ? -1 : 1;
     }
 
     public void Activation()

@@ -133,6 +133,22 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
+    public void CameraSlowedFarPastABoundStillSweepsBack()
+    {
+        VideoCamera camera = Add<VideoCamera>("Camera");
+        camera.bounds = 29;
+        do PlayerLoop.RunFrame(); while (camera.transform.eulerAngles.z < 29);
+        camera.Activation();
+        float low = 0;
+        for (int i = 0; i < 100; i++)
+        {
+            PlayerLoop.RunFrame();
+            low = System.Math.Min(low, (camera.transform.eulerAngles.z + 180) % 360 - 180);
+        }
+        Assert.InRange(low, -31, -29);
+    }
+
+    [Fact]
     public void FalseWallVanishesWhenAnythingEnters()
     {
         FalseWall wall = Add<FalseWall>("Wall");
