@@ -28,8 +28,8 @@ public class scriptEnnemi : MonoBehaviour
         // The last child is left out because toxines toggles it; it is not a waypoint.
         for (int i = 0; i < transform.childCount-1; i++)
         {
-            float pointX = transform.GetChild(i).transform.position.x;
-            float pointY = transform.GetChild(i).transform.position.y;
+            float pointX = transform.GetChild(i).position.x;
+            float pointY = transform.GetChild(i).position.y;
             listPoint.Add(new Vector2(pointX, pointY));
           
         }
