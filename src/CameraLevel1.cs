@@ -24,10 +24,10 @@ public class CameraLevel1 : MonoBehaviour
       this.transform.position = target.transform.position;
       etat = !etat;
       GameObject obj = GameObject.Find("Player");
-      PlayerScript script= (PlayerScript) obj.GetComponent(typeof(PlayerScript));
+      PlayerScript script= obj.GetComponent<PlayerScript>();
       script.focus = !script.focus;
       obj = GameObject.Find("Player2");
-      script = (PlayerScript) obj.GetComponent(typeof(PlayerScript));
+      script = obj.GetComponent<PlayerScript>();
       script.focus = !script.focus;
     }
   }

@@ -19,9 +19,9 @@ public class Laser : MonoBehaviour
             GameObject gb =GameObject.Find("Fade");
             // Reloading the active scene makes the death retry the same level.
             Scene scene = SceneManager.GetActiveScene();
-            ((Fade)gb.GetComponent(typeof(Fade))).setGagne(false);
-            ((Fade)gb.GetComponent(typeof(Fade))).setNext(scene.name);
-            ((Fade)gb.GetComponent(typeof(Fade))).fadeIn();
+            gb.GetComponent<Fade>().setGagne(false);
+            gb.GetComponent<Fade>().setNext(scene.name);
+            gb.GetComponent<Fade>().fadeIn();
             // The player is removed right away so it cannot move during the fade.
             Destroy(other.gameObject);
         }

@@ -10,9 +10,9 @@ public class Trap : MonoBehaviour
         if(other.name == "Player"){
             GameObject gb =GameObject.Find("Fade");
             Scene scene = SceneManager.GetActiveScene();
-            ((Fade)gb.GetComponent(typeof(Fade))).setNext(scene.name);
-            ((Fade)gb.GetComponent(typeof(Fade))).setGagne(false);
-            ((Fade)gb.GetComponent(typeof(Fade))).fadeIn();
+            gb.GetComponent<Fade>().setNext(scene.name);
+            gb.GetComponent<Fade>().setGagne(false);
+            gb.GetComponent<Fade>().fadeIn();
             // The player is removed to end input while the lose fade loads the scene again.
             Destroy(other.gameObject);
         } 
@@ -24,9 +24,9 @@ public class Trap : MonoBehaviour
         if(other.transform.name == "Player"){
             GameObject gb =GameObject.Find("Fade");
             Scene scene = SceneManager.GetActiveScene();
-            ((Fade)gb.GetComponent(typeof(Fade))).setNext(scene.name);
-            ((Fade)gb.GetComponent(typeof(Fade))).setGagne(false);
-            ((Fade)gb.GetComponent(typeof(Fade))).fadeIn();
+            gb.GetComponent<Fade>().setNext(scene.name);
+            gb.GetComponent<Fade>().setGagne(false);
+            gb.GetComponent<Fade>().fadeIn();
             Destroy(other.gameObject);
         }
     }

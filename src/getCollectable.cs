@@ -15,7 +15,7 @@ public class getCollectable : MonoBehaviour {
 	void Start () {
 
 		// Reads the static collection through the object named Player.
-		PlayerScript player = (PlayerScript) GameObject.Find("Player").GetComponent(typeof(PlayerScript));
+		PlayerScript player = GameObject.Find("Player").GetComponent<PlayerScript>();
 		collection=player.getCollectable();
 
 		for(int i=1;i<4;i++){

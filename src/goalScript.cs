@@ -38,18 +38,18 @@ public class goalScript : MonoBehaviour
         if (other.name == "Player")
         {
             end = true;
-            p = (PlayerScript)GameObject.Find(other.name).GetComponent(typeof(PlayerScript)); 
+            p = GameObject.Find(other.name).GetComponent<PlayerScript>(); 
             // Snaps the player onto the exit so the two move together afterwards.
             p.transform.position = this.transform.position;
             p.transform.rotation = this.transform.rotation;
             // Slow win fade, 0.01 opacity per frame, so the slide stays visible.
             GetComponent<AudioSource>().Play();
-            ((Fade)GameObject.Find("Fade").GetComponent(typeof(Fade))).setSpeed(0.02f);
-            ((Fade)GameObject.Find("Fade").GetComponent(typeof(Fade))).setNext(next);
-            ((Fade)GameObject.Find("Fade").GetComponent(typeof(Fade))).setGagne(true);
-            ((Fade)GameObject.Find("Fade").GetComponent(typeof(Fade))).fadeIn();
-            ((PlayerScript)other.gameObject.GetComponent(typeof(PlayerScript))).addBonus(false);
-            ((PlayerScript)other.gameObject.GetComponent(typeof(PlayerScript))).debugBonus();
+            GameObject.Find("Fade").GetComponent<Fade>().setSpeed(0.02f);
+            GameObject.Find("Fade").GetComponent<Fade>().setNext(next);
+            GameObject.Find("Fade").GetComponent<Fade>().setGagne(true);
+            GameObject.Find("Fade").GetComponent<Fade>().fadeIn();
+            other.gameObject.GetComponent<PlayerScript>().addBonus(false);
+            other.gameObject.GetComponent<PlayerScript>().debugBonus();
         }
 
     }

@@ -14,12 +14,12 @@ public class goalScript2 : MonoBehaviour
             GetComponent<AudioSource>().Play();
             // Needs a scene object named Fade carrying a Fade component.
             GameObject gb =GameObject.Find("Fade");
-            ((Fade)gb.GetComponent(typeof(Fade))).setSpeed(0.02f);
-            ((Fade)gb.GetComponent(typeof(Fade))).setNext("Level2");
-            ((Fade)gb.GetComponent(typeof(Fade))).setGagne(true);
-            ((Fade)gb.GetComponent(typeof(Fade))).fadeIn();
-            ((PlayerScript)other.gameObject.GetComponent(typeof(PlayerScript))).addBonus(false);
-            ((PlayerScript)other.gameObject.GetComponent(typeof(PlayerScript))).debugBonus();
+            gb.GetComponent<Fade>().setSpeed(0.02f);
+            gb.GetComponent<Fade>().setNext("Level2");
+            gb.GetComponent<Fade>().setGagne(true);
+            gb.GetComponent<Fade>().fadeIn();
+            other.gameObject.GetComponent<PlayerScript>().addBonus(false);
+            other.gameObject.GetComponent<PlayerScript>().debugBonus();
         }
     }
 }

@@ -12,12 +12,12 @@ public class goalScript3 : MonoBehaviour
     public void OnTriggerEnter2D(Collider2D other){
         if(other.name=="Player"){
             GetComponent<AudioSource>().Play();
-            ((Fade)GameObject.Find("Fade").GetComponent(typeof(Fade))).setSpeed(0.02f);
-            ((Fade)GameObject.Find("Fade").GetComponent(typeof(Fade))).setNext("menuPrincipal");
-            ((Fade)GameObject.Find("Fade").GetComponent(typeof(Fade))).setGagne(true);
-            ((Fade)GameObject.Find("Fade").GetComponent(typeof(Fade))).fadeIn();
-            ((PlayerScript)other.gameObject.GetComponent(typeof(PlayerScript))).addBonus(false);
-            ((PlayerScript)other.gameObject.GetComponent(typeof(PlayerScript))).debugBonus();
+            GameObject.Find("Fade").GetComponent<Fade>().setSpeed(0.02f);
+            GameObject.Find("Fade").GetComponent<Fade>().setNext("menuPrincipal");
+            GameObject.Find("Fade").GetComponent<Fade>().setGagne(true);
+            GameObject.Find("Fade").GetComponent<Fade>().fadeIn();
+            other.gameObject.GetComponent<PlayerScript>().addBonus(false);
+            other.gameObject.GetComponent<PlayerScript>().debugBonus();
         }
     }
 }

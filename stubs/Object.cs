@@ -53,7 +53,6 @@ namespace UnityEngine
         internal override bool Dead => destroyed || gameObject.Dead;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
     }
 
     public class Behaviour : Component
@@ -104,8 +103,7 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-        public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
+        public T GetComponent<T>() => (T)(object)components.Find(typeof(T).IsInstanceOfType);
 
         public void SetActive(bool value)
         {
