@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 
 /// <summary>
-/// Black overlay that fades in at scene start and fades out to load the next scene.
+/// Black overlay that fades out at scene start and fades in to load the next scene.
 /// </summary>
 public class Fade : MonoBehaviour
 {

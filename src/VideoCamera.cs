@@ -66,7 +66,7 @@ public class VideoCamera : MonoBehaviour
     /// </summary>
     private void VisionToKill(PlayerScript p1)
     {
-        Vector3 circonference = gameObject.transform.TransformDirection(Vector3.forward);
-        Debug.DrawRay(transform.position, circonference, Color.green);
+        Vector3 forward = transform.TransformDirection(Vector3.forward);
+        Debug.DrawRay(transform.position, forward, Color.green);
     }
 }
