@@ -45,9 +45,10 @@ public class VideoCamera : MonoBehaviour
         }
 
         //Detection des bornes de rotation
-        if ((transform.eulerAngles.z - initRot + 360) % 360 > bounds)
-            if ((transform.eulerAngles.z - initRot + 360) % 360 < (360 - bounds))
-                rotateDir = (transform.eulerAngles.z - initRot + 360) % 360 < 180 ? -1 : 1;
+        float offset = (transform.eulerAngles.z - initRot + 360) % 360;
+        if (offset > bounds)
+            if (offset < (360 - bounds))
+                rotateDir = offset < 180 ? -1 : 1;
     }
 
     public void Activation()
